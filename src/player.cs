@@ -63,9 +63,7 @@ public class player : MonoBehaviour {
 	
 	void Update () {
 		Debug.Log("holdCount"+holdCount);
-		// The second argument is used as a direction, so the ray points along the position vector
-		// rather than straight down, unlike the line drawn below.
-		grounded =  Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y-1), new Vector2(transform.position.x,transform.position.y-1));
+		grounded =  Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y-1), new Vector2(0,-1));
 		Debug.DrawLine(new Vector2(transform.position.x,transform.position.y-1), new Vector2(transform.position.x,transform.position.y-1.5f), Color.red);
 		
 		inactividad += Time.deltaTime;
@@ -171,7 +169,7 @@ public class player : MonoBehaviour {
 							
 							if(!enCabeza){
 								rigidBody.AddForce( new Vector2(0,-100));
-								rigidbody.angularVelocity = new Vector3(0,0,0);
+								rigidBody.angularVelocity = 0;
 							}
 							
 						}else{
@@ -230,7 +228,7 @@ public class player : MonoBehaviour {
 					
 					if(!enCabeza){
 						rigidBody.AddForce( new Vector2(0,-100));
-						rigidbody.angularVelocity = new Vector3(0,0,0);
+						rigidBody.angularVelocity = 0;
 					}
 					
 				}

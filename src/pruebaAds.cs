@@ -43,8 +43,7 @@ public class pruebaAds : MonoBehaviour {
 	}
 	
 	public void ClickShowAd() {
-		// isReady is a public field set from outside, not queried from the ad service.
-		if(isReady) {
+		if(Advertisement.isReady()) {
             Advertisement.Show();
         }
 	}

@@ -69,16 +69,16 @@ public static class Program
 			{
 				var label = control as dfLabel;
 				var button = control as dfButton;
-				Console.WriteLine(label != null ? "label " + o.name + ": " + label.Text + " " + label.Color
+				Console.WriteLine((label != null ? "label " + o.name + ": " + label.Text + " " + label.Color
 					: button != null ? "button " + o.name + " " + button.NormalBackgroundColor + " " + button.BackgroundSprite
-					: "panel " + o.name);
+					: "panel " + o.name).TrimEnd());
 			}
 			Renderer shown = o.GetComponent<Renderer>();
 			ParticleSystem particles = o.GetComponent<ParticleSystem>();
 			Animator animator = o.GetComponent<Animator>();
 			if (shown != null && shown.enabled && (particles == null || particles.isPlaying))
 				Console.WriteLine(o.name + " (" + o.transform.position.x.ToString("0.00") + ", " + o.transform.position.y.ToString("0.00") + ")"
-					+ (animator != null ? " " + animator.state : ""));
+					+ (animator != null ? " " + animator.state : "").TrimEnd());
 			Camera camera = o.GetComponent<Camera>();
 			if (camera != null && camera.enabled)
 				Console.WriteLine("camera " + o.name);

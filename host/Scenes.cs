@@ -11,7 +11,7 @@ public static class Scenes
 	{
 		Engine.levels.Clear();
 		Engine.levels.Add(new KeyValuePair<string, Action>("Splash", Splash));
-		Engine.levels.Add(new KeyValuePair<string, Action>("Menu", () => { }));
+		Engine.levels.Add(new KeyValuePair<string, Action>("Menu", Menu));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Main", () => { }));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Cubetazo", () => { }));
 	}
@@ -23,6 +23,22 @@ public static class Scenes
 		return made;
 	}
 
+	static GameObject Sprite(string name, float x, float y, float width = 0, float height = 0)
+	{
+		GameObject made = Make(name, x, y);
+		made.AddComponent<SpriteRenderer>();
+		if (width > 0)
+			made.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+		return made;
+	}
+
+	static T Control<T>(string name, dfControl parent = null) where T : dfControl, new()
+	{
+		T control = Make(name).AddComponent<T>();
+		control.parent = parent;
+		return control;
+	}
+
 	static void Splash()
 	{
 		GameObject loader = Make("loader");
@@ -30,5 +46,35 @@ public static class Scenes
 		loader.AddComponent<menu_loader>().sonido = new AudioClip("jingle");
 		Make("timer").AddComponent<finLevelTimer>();
 		Make("ads").AddComponent<publicidad>();
+	}
+
+	static void Menu()
+	{
+		kukulcanintro intro = Make("intro").AddComponent<kukulcanintro>();
+		intro.cabeza = Sprite("cabeza", 6, 0, 2, 1);
+		intro.plumas_front = Sprite("plumas_front", 6.5f, 0);
+		intro.cuello = Sprite("cuello", 4, 0, 2, 1);
+		intro.cuerpo_l = Sprite("cuerpo_l", 2, 0, 2, 1);
+		intro.cuerpo_m = Sprite("cuerpo_m", 0, 0, 2, 1);
+		intro.cuerpo_s = Sprite("cuerpo_s", -2, 0, 2, 1);
+		intro.cola = Sprite("cola", -4, 0, 2, 1);
+		GameObject rider = Sprite("rider", 0, 1, 1, 1);
+		intro.player = rider.AddComponent<Rigidbody2D>();
+		intro.anim = rider.AddComponent<Animator>();
+
+		dfButton jugarButton = Control<dfButton>("jugar");
+		intro.boton = jugarButton.gameObject.AddComponent<jugar>();
+		jugarButton.Click = intro.boton.empezar;
+		dfButton tutButton = Control<dfButton>("tut");
+		tutButton.Click = tutButton.gameObject.AddComponent<tut>().consin;
+		dfButton scoresButton = Control<dfButton>("puntajes");
+		scoresButton.Click = scoresButton.gameObject.AddComponent<showScores>().showLeaderBoard;
+		dfButton cubetazoButton = Control<dfButton>("cubetazo");
+		loadLvl cubetazoLoader = cubetazoButton.gameObject.AddComponent<loadLvl>();
+		cubetazoLoader.lvlName = "Cubetazo";
+		cubetazoButton.Click = cubetazoLoader.load;
+		Control<dfLabel>("mejor").gameObject.AddComponent<mostrarMejor>();
+		Make("pruebaAds").AddComponent<pruebaAds>();
+		Make("fondo").AddComponent<dinamicBg>().snake = Sprite("serpiente", 0, 0);
 	}
 }

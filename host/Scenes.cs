@@ -12,7 +12,7 @@ public static class Scenes
 		Engine.levels.Clear();
 		Engine.levels.Add(new KeyValuePair<string, Action>("Splash", Splash));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Menu", Menu));
-		Engine.levels.Add(new KeyValuePair<string, Action>("Main", () => { }));
+		Engine.levels.Add(new KeyValuePair<string, Action>("Main", Main));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Cubetazo", () => { }));
 	}
 
@@ -76,5 +76,91 @@ public static class Scenes
 		Control<dfLabel>("mejor").gameObject.AddComponent<mostrarMejor>();
 		Make("pruebaAds").AddComponent<pruebaAds>();
 		Make("fondo").AddComponent<dinamicBg>().snake = Sprite("serpiente", 0, 0);
+	}
+
+	static ParticleSystem Particles(string name, float x, float y)
+	{
+		GameObject made = Make(name, x, y);
+		made.AddComponent<Renderer>();
+		return made.AddComponent<ParticleSystem>();
+	}
+
+	/// <summary>A body piece of the serpent, on its own phase, 15 degrees behind the piece before it.</summary>
+	static kukulSegment Segment(string name, float x, float grados)
+	{
+		GameObject piece = Sprite(name, x, 0, 2, 1);
+		piece.tag = "kukul";
+		piece.layer = 11;
+		piece.AddComponent<Animator>();
+		kukulSegment segment = piece.AddComponent<kukulSegment>();
+		segment.grados = grados;
+		return segment;
+	}
+
+	static void Main()
+	{
+		GameObject head = Sprite("cabeza", 6, 0, 2, 1);
+		head.tag = "cabeza";
+		head.layer = 11;
+		gameEngine game = head.AddComponent<gameEngine>();
+		game.cabeza = head;
+		game.cielo = Sprite("cielo", 0, 10);
+		head.AddComponent<enCabeza>().kukulcan = game.cielo;
+		Segment("cuello", 4, -15).esCuello = true;
+		for (int i = 1; i <= 5; i++)
+			Segment("cuerpo" + i, 4 - 2 * i, -15 - 15 * i);
+		game.cola = Sprite("cola", -8, 0);
+		game.plumas_back = Sprite("plumas_back", 6.5f, 0);
+		game.plumas_front = Sprite("plumas_front", 6.5f, 0);
+		game.limites = Make("limites", 7.5f, 0);
+		game.limites.layer = 11;
+		game.limites.AddComponent<BoxCollider2D>().size = new Vector2(1, 40);
+		game.nube = Sprite("nube", 30, 20);
+		game.nube.AddComponent<opacityLevel>();
+		game.nubeFront = Sprite("nubeFront", 40, 25);
+		game.nubeFront.AddComponent<opacityLevel>().opacity = 128;
+		game.chispas = Particles("chispas", 6, 1);
+		game.puntosLbl = Control<dfLabel>("puntos");
+		game.mejorLbl = Control<dfLabel>("mejor");
+		game.velocidadLbl = Control<dfLabel>("velocidad");
+		game.customGuiStyle = new GUIStyle();
+		GameObject manita = Sprite("manita", 0, -3);
+		game.manitaAnim = manita.AddComponent<Animator>();
+		game.manitaSprite = manita.GetComponent<SpriteRenderer>();
+		game.camaraMain = Make("camaraMain").AddComponent<Camera>();
+		game.camaraFin = Make("camaraFin").AddComponent<Camera>();
+		game.camara = game.camaraMain.gameObject;
+
+		GameObject rider = Sprite("rider", 2, 1.5f, 1, 1);
+		rider.tag = "Player";
+		rider.layer = 9;
+		rider.AddComponent<player>();
+		Rigidbody2D body = rider.AddComponent<Rigidbody2D>();
+		body.drag = 4;
+		body.gravityScale = 3;
+		rider.AddComponent<Animator>();
+		for (int i = 1; i <= 2; i++)
+			Sprite("ave" + i, 4 + 20 * i, 10 * i, 1, 1).AddComponent<ave>();
+		Sprite("pluma", 20, 0, 0.5f, 0.5f).AddComponent<pluma>().cabeza = head;
+
+		finNivel fin = Make("fin", 0, -10).AddComponent<finNivel>();
+		fin.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(200, 2);
+		fin.game = game;
+		fin.gameOverdfPanel = Control<dfPanel>("gameOver");
+		fin.gameOverdfPanel.Hide();
+		gameOverPanel panel = fin.gameOverdfPanel.gameObject.AddComponent<gameOverPanel>();
+		panel.game = game;
+		panel.scoreLbl = Control<dfLabel>("score", fin.gameOverdfPanel);
+		panel.bestLbl = Control<dfLabel>("best", fin.gameOverdfPanel);
+		dfButton retry = Control<dfButton>("reintentar", fin.gameOverdfPanel);
+		retry.Click = retry.gameObject.AddComponent<retryBtn>().reload;
+		dfButton menu = Control<dfButton>("menu", fin.gameOverdfPanel);
+		loadLvl menuLoader = menu.gameObject.AddComponent<loadLvl>();
+		menuLoader.lvlName = "Menu";
+		menu.Click = menuLoader.load;
+
+		ParticleSystem rain = Particles("lluvia", 0, 5);
+		rain.Play();
+		rain.gameObject.AddComponent<lluvia>();
 	}
 }

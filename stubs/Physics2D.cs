@@ -97,7 +97,7 @@ namespace UnityEngine
 						float overlapY = Overlap(p.y, own.size.y, o.y, other.size.y);
 						if (overlapX > 0 && overlapY > 0)
 						{
-							if (overlapY <= own.size.y / 2)
+							if (overlapY <= own.size.y / 2 || overlapY <= overlapX)
 							{
 								bool above = p.y >= o.y;
 								p.y += above ? overlapY : -overlapY;

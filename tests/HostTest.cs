@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -29,5 +30,11 @@ public abstract class HostTest
 	protected static GameObject Find(string name)
 	{
 		return Engine.objects.First(o => o.name == name);
+	}
+
+	/// <summary>A script's own field, private ones too, as a test sets up or reads its state.</summary>
+	protected static FieldInfo Field(object script, string name)
+	{
+		return script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 	}
 }

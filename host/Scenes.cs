@@ -13,7 +13,7 @@ public static class Scenes
 		Engine.levels.Add(new KeyValuePair<string, Action>("Splash", Splash));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Menu", Menu));
 		Engine.levels.Add(new KeyValuePair<string, Action>("Main", Main));
-		Engine.levels.Add(new KeyValuePair<string, Action>("Cubetazo", () => { }));
+		Engine.levels.Add(new KeyValuePair<string, Action>("Cubetazo", Cubetazo));
 	}
 
 	static GameObject Make(string name, float x = 0, float y = 0)
@@ -162,5 +162,36 @@ public static class Scenes
 		ParticleSystem rain = Particles("lluvia", 0, 5);
 		rain.Play();
 		rain.gameObject.AddComponent<lluvia>();
+	}
+
+	static AudioSource Sound(string name)
+	{
+		AudioSource source = Make(name).AddComponent<AudioSource>();
+		source.clip = new AudioClip(name);
+		return source;
+	}
+
+	static void Cubetazo()
+	{
+		GameObject character = Sprite("lucks", 0, 0);
+		character.AddComponent<Animator>();
+		lucks scene = character.AddComponent<lucks>();
+		scene.pez = Sprite("pez", 1, -1);
+		scene.charco = Sprite("charco", 0, -2);
+		scene.bg = Sprite("bg", 0, 0);
+		scene.dialogo1 = Sound("dialogo1");
+		scene.cubetazo = Sound("cubetazo");
+		scene.aaaah = Sound("aaaah");
+		scene.agua = Particles("agua", 0, 1);
+		scene.repetir = Control<dfButton>("repetir");
+		scene.repetir.Click = scene.repetir.gameObject.AddComponent<Repetir>().empezar;
+		scene.donar = Control<dfButton>("donar");
+		scene.donar.Click = scene.donar.gameObject.AddComponent<Donar>().donar;
+		dfButton bucket = Control<dfButton>("cubeta");
+		bucket.BackgroundSprite = "CubetaLlena";
+		Mojar wetter = bucket.gameObject.AddComponent<Mojar>();
+		wetter.player = scene;
+		wetter.atlas = Make("atlas").AddComponent<dfAtlas>();
+		bucket.Click = wetter.empezar;
 	}
 }

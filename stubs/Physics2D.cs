@@ -97,6 +97,7 @@ namespace UnityEngine
 						float overlapY = Overlap(p.y, own.size.y, o.y, other.size.y);
 						if (overlapX > 0 && overlapY > 0)
 						{
+							// A surface or a small step pushes up or down; a wall, out of its nearer side.
 							if (overlapY <= own.size.y / 2 || overlapY <= overlapX)
 							{
 								bool above = p.y >= o.y;

@@ -73,6 +73,7 @@ namespace UnityEngine
 		{
 			float dt = Time.deltaTime;
 			var touching = new HashSet<Tuple<Collider2D, Collider2D>>();
+			List<BoxCollider2D> colliders = Colliders();
 			foreach (Rigidbody2D body in Engine.objects.SelectMany(o => o.GetComponents<Rigidbody2D>()).ToList())
 			{
 				Vector2 v = body.velocity;
@@ -88,7 +89,7 @@ namespace UnityEngine
 				p.y += v.y * dt;
 				body.force = new Vector2();
 				foreach (BoxCollider2D own in body.GetComponents<BoxCollider2D>().Where(c => c.enabled))
-					foreach (BoxCollider2D other in Colliders())
+					foreach (BoxCollider2D other in colliders)
 					{
 						if (other.gameObject == body.gameObject || ignored.Contains(LayerPair(body.gameObject.layer, other.gameObject.layer)))
 							continue;
@@ -121,9 +122,9 @@ namespace UnityEngine
 			}
 			foreach (var pair in touching.Where(t => !contacts.Contains(t)).ToList())
 			{
-				foreach (MonoBehaviour script in Engine.Scripts(pair.Item1.gameObject))
+				foreach (MonoBehaviour script in pair.Item1.gameObject.GetComponents<MonoBehaviour>())
 					Engine.Call(script, "OnCollisionEnter2D", new Collision2D { gameObject = pair.Item2.gameObject });
-				foreach (MonoBehaviour script in Engine.Scripts(pair.Item2.gameObject))
+				foreach (MonoBehaviour script in pair.Item2.gameObject.GetComponents<MonoBehaviour>())
 					Engine.Call(script, "OnCollisionEnter2D", new Collision2D { gameObject = pair.Item1.gameObject });
 			}
 			contacts = touching;

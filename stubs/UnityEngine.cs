@@ -450,9 +450,9 @@ namespace UnityEngine
 				Call(script, "Awake");
 		}
 
-		internal static List<MonoBehaviour> Scripts(GameObject only = null)
+		internal static List<MonoBehaviour> Scripts()
 		{
-			return (only == null ? objects : new List<GameObject> { only }).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		/// <summary>Calls a lifecycle or collision method by name, private ones too; a script's exception stops the run.</summary>

@@ -96,7 +96,7 @@ public class kukulcanintro : MonoBehaviour {
 		
 		seno = Mathf.Sin(Mathf.Deg2Rad*(grados3));
 		cuerpo_l.transform.position = new Vector3(cuerpo_l.transform.position.x,seno,0);
-		cuello.transform.eulerAngles = new Vector3(0,0,seno*(-4));
+		cuerpo_l.transform.eulerAngles = new Vector3(0,0,seno*(-4));
 		
 		seno = Mathf.Sin(Mathf.Deg2Rad*(grados4));
 		cuerpo_m.transform.position = new Vector3(cuerpo_m.transform.position.x,seno,0);

@@ -142,9 +142,9 @@ public class player : MonoBehaviour {
 				}
 			}else if(myTouch.phase == TouchPhase.Stationary ){
 				
-				// A stationary touch counts as a long press only after 0.2 s; newTouch makes this
-				// branch fire once per press.
-				if(newTouch && Time.time - touchTime > 0.2f) {
+				// A stationary touch counts as a long press only after 0.2 s; from then on this
+				// branch runs every frame the touch stays still.
+				if((newTouch && Time.time - touchTime > 0.2f) || longPressDetected) {
 					newTouch = false;
 					longPressDetected = true;
 					
@@ -231,6 +231,8 @@ public class player : MonoBehaviour {
 						rigidBody.angularVelocity = 0;
 					}
 					
+				}else{
+					holdState = false;
 				}
 			}
 			

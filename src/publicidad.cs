@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 public class publicidad : MonoBehaviour {
+	private bool mostrado = false;
 
 	// Use this for initialization
 	void Start () {
@@ -11,8 +12,9 @@ public class publicidad : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Checks every frame, so an ad is shown whenever one becomes ready.
-		if(Advertisement.isReady()) {
+		// Checks every frame until an ad is ready, and shows that one only.
+		if(!mostrado && Advertisement.isReady()) {
+			mostrado = true;
 			Advertisement.Show();
 			Debug.Log("show ads");
 		}

@@ -53,6 +53,8 @@ public class MainTests : HostTest
 		Do("press DownArrow\nwait 0.1");
 		Assert.Equal("agarrarse", anim.state);
 		Assert.True(rider.GetComponent<player>().holdState);
+		Do("wait 4");
+		Assert.False(rider.GetComponent<player>().holdState);
 		Do("release DownArrow\nwait 3.8");
 		float drift = body.velocity.x;
 		Do("wait 0.5");
@@ -71,6 +73,8 @@ public class MainTests : HostTest
 		Do("wait 0.1");
 		Assert.Equal("agarrarse", rider.GetComponent<Animator>().state);
 		Assert.True(rider.GetComponent<player>().holdState);
+		Do("wait 4");
+		Assert.False(rider.GetComponent<player>().holdState);
 	}
 
 	[Fact]

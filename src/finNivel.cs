@@ -43,11 +43,11 @@ public class finNivel : MonoBehaviour {
 			col.gameObject.GetComponent<SpriteRenderer>().enabled = false;
 			scriptPanel.setValues(game.getBest(),PlayerPrefs.GetFloat("bestV2"));
 			// The panel appears one second after the hit.
-			StartCoroutine(CargarPublicidad());
+			StartCoroutine(MostrarPanel());
 		}//if is player
 	}
 
-	IEnumerator CargarPublicidad() {
+	IEnumerator MostrarPanel() {
 		
 		float timeToWait = 1.0f;
 		

@@ -32,7 +32,7 @@ public class gameEngine : MonoBehaviour {
 	
 	private float nubePos;
 	public float gradosCabeza; //para que se mueva
-	private float grados2;
+	private float gradosCola;
 	private float seno;
 	private float anguloGiro;
 	private float camaraPosX;
@@ -100,7 +100,7 @@ public class gameEngine : MonoBehaviour {
 		
 		mejorLbl.Text = "Record "+ best.ToString(); //mostrar el record
 		gameOver = false;
-		grados2 = 180;
+		gradosCola = 180;
 		// The first turn comes 5 to 15 s in; later ones use 6 to 20 s.
 		delayGiro = Random.Range(5f,15f);
 		tiempoSinGiro=0;
@@ -119,11 +119,11 @@ public class gameEngine : MonoBehaviour {
 			gradosCabeza = 0;
 			anguloGiro = 0;
 		}
-		if(grados2 > 360){
-			grados2 = 0;
+		if(gradosCola > 360){
+			gradosCola = 0;
 		}
 		gradosCabeza+=Time.deltaTime*150*velocidad;
-		grados2+=Time.deltaTime*150*velocidad;
+		gradosCola+=Time.deltaTime*150*velocidad;
 		anguloGiro+=Time.deltaTime*10;
 		
 		// Head wave is ±1.5 units at 150 degrees per second times speed, so one cycle takes 2.4 s
@@ -201,7 +201,7 @@ public class gameEngine : MonoBehaviour {
 		plumas_front.transform.eulerAngles = new Vector3(0,0,seno*-4);
 		
 		// The tail phase starts at 180 degrees, so with the head at 0 the two wave opposite.
-		seno = Mathf.Sin(Mathf.Deg2Rad*grados2)*1.5f;
+		seno = Mathf.Sin(Mathf.Deg2Rad*gradosCola)*1.5f;
 		cola.transform.position = new Vector3(cola.transform.position.x,seno+altura,0);
 		cola.transform.eulerAngles = new Vector3(0,0,seno*-4);
 

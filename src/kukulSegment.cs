@@ -17,9 +17,7 @@ public class kukulSegment : MonoBehaviour {
 		girando = false;
 		// The name must be at least six characters long. The suffix after index 6 sets the turn
 		// delay, and a non-numeric suffix gives 0. Example: suffix 10 waits 2 s.
-		string num = transform.name;
-		string tmp = num.Substring(6);
-	  	if(int.TryParse(tmp, out delay))
+		if(int.TryParse(transform.name.Substring(6), out delay))
 		{
 		}
 		else
